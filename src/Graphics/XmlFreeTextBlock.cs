@@ -1,0 +1,10 @@
+using System.Xml.Serialization;
+
+namespace Galsavo.Packaging.Hgs.Graphics
+{
+    /// <remarks />
+    public class XmlFreeTextBlock : XmlTextBlock
+    {
+        
+    }
+}

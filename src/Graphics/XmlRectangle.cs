@@ -1,0 +1,9 @@
+using System.Xml.Serialization;
+
+namespace Galsavo.Packaging.Hgs.Graphics
+{
+    /// <remarks />
+    public class XmlRectangle : XmlBoundsBase
+    { 
+    }
+}

@@ -1,0 +1,25 @@
+namespace Galsavo.Packaging.Hgs.Resource.Csv
+{
+    /// <summary>
+    /// Xmlデータ。
+    /// </summary>
+    /// <remarks>
+    /// <para>Xmlデータのモデルクラスです。</para>
+    /// </remarks>
+    public class XmlCsvRef : XmlResouceRefBase
+    {
+        /// <summary>
+        /// 指定したオブジェクトのコピー生成を行います。
+        /// </summary>
+        /// <param name="obj">コピー対象</param>
+        /// <returns>コピー結果</returns>
+        protected override object OnClone(object obj)
+        {
+            // The cast result is passed on to the base, so a non-XmlCsvRef argument reaches the
+            // base as null.
+            var album = obj as XmlCsvRef;
+
+            return base.OnClone(album);
+        }
+    }
+};
