@@ -1,7 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using System.Runtime.InteropServices;
-using IText = Galsavo.Packaging.Hgs.Text;
 
 namespace Galsavo.Packaging.Hgs.Document
 {

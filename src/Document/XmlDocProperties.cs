@@ -1,5 +1,4 @@
 using System.Xml.Serialization;
-using IText = Galsavo.Packaging.Hgs.Text;
 
 namespace Galsavo.Packaging.Hgs.Document
 {

@@ -136,4 +136,18 @@ namespace Galsavo.Packaging.Hgs.Graphics
         void GetImageData([MarshalAs(UnmanagedType.LPWStr)]string outpath);
         void SetImageData([MarshalAs(UnmanagedType.LPWStr)]string inpath);
     }
+
+    //バーコードブロックインターフェース
+    [Guid("F1335E25-B640-4FD6-A686-26F49ECDE7E6"),
+        InterfaceType(ComInterfaceType.InterfaceIsDual), ComVisible(true)]
+    public interface IBarcodeBlock
+    {
+    }
+
+    //フリーテキストブロックインターフェース
+    [Guid("50949C90-759D-4514-94D2-20691D3D6A62"),
+        InterfaceType(ComInterfaceType.InterfaceIsDual), ComVisible(true)]
+    public interface IFreeTextBlock
+    {
+    }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.IO.Packaging;
+using System.Windows.Media;
 
 namespace Galsavo.Packaging.Hgs.Graphics
 {

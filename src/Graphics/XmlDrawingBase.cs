@@ -6,6 +6,9 @@ namespace Galsavo.Packaging.Hgs.Graphics
     public abstract class XmlDrawingBase : CloneableBase
     {
         /// <remarks />
+        [XmlAttribute("Id")]
+        public uint Id { get; set; }
+        /// <remarks />
         [XmlAttribute("RenderTransform")]
         public string RenderTransform { get; set; }
         /// <remarks />
@@ -29,6 +32,7 @@ namespace Galsavo.Packaging.Hgs.Graphics
         /// <returns></returns>
         protected override object OnClone(object obj)
         {
+            (obj as XmlDrawingBase).Id = this.Id;
             (obj as XmlDrawingBase).RenderTransform = this.RenderTransform;
             (obj as XmlDrawingBase).Stroke = this.Stroke;
             (obj as XmlDrawingBase).LineDash = this.LineDash;

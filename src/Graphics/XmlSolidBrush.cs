@@ -1,4 +1,5 @@
 using System.Xml.Serialization;
+using System.Windows.Media;
 
 namespace Galsavo.Packaging.Hgs.Graphics
 {
@@ -8,7 +9,7 @@ namespace Galsavo.Packaging.Hgs.Graphics
     {
         /// <remarks />
         [XmlAttribute("Color")]
-        public string _Color { get { return Color.ConvertToString(Color); } set { Color = Color.ConvertFromString(value); } }
+        public string _Color { get { return new ColorConverter().ConvertToString(Color); } set { Color = (Color)ColorConverter.ConvertFromString(value); } }
         /// <remarks />
         [XmlIgnore]
         public Color Color { get; set; }

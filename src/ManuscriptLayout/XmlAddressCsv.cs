@@ -11,6 +11,12 @@ namespace Galsavo.Packaging.Hgs.ManuscriptLayout
     public class XmlAddressCsv : CloneableBase
     {
         /// <summary>
+        /// 住所CSV識別子
+        /// </summary>
+        [System.Xml.Serialization.XmlAttribute("Id")]
+        public uint Id { get; set; }
+
+        /// <summary>
         /// [XmlElement(“CsvRef”)]要素の値。
         /// </summary>
         [System.Xml.Serialization.XmlElement("CsvRef")]

@@ -9,6 +9,12 @@ namespace Galsavo.Packaging.Hgs.ManuscriptLayout
     public class XmlManuscript : CloneableBase
     {
         /// <summary>
+        /// 原稿識別子
+        /// </summary>
+        [System.Xml.Serialization.XmlAttribute("Id")]
+        public uint Id { get; set; }
+
+        /// <summary>
         /// レイアウトタイプを表す値
         /// </summary>
         [System.Xml.Serialization.XmlAttribute]

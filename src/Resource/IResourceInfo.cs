@@ -43,6 +43,16 @@ namespace Galsavo.Packaging.Hgs.Resource
     }
 
     /// <summary>
+    /// A PDF, picture or CSV reference of an IReference; IndexOfRef looks it up by its element.
+    /// </summary>
+    [Guid("978FEE0C-F1E1-45CF-830A-4283CE6EEDA3"),
+        InterfaceType(ComInterfaceType.InterfaceIsDual), ComVisible(true)]
+    public interface IResourceRef
+    {
+        XmlResouceRefBase ResourceRef { get; }
+    }
+
+    /// <summary>
     /// Entry point to the stored PDF, picture and CSV resources.
     /// </summary>
     [Guid("DB6F66C4-3417-47EA-8FBE-5C3D79BEF556"),

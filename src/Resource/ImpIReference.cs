@@ -3,7 +3,6 @@ using Galsavo.Packaging.Hgs.Resource.Pdf;
 using Galsavo.Packaging.Hgs.Resource.Picture;
 using Galsavo.Packaging.Hgs.Resource.Csv;
 
-using IText	= Galsavo.Packaging.Hgs.Text;
 
 namespace Galsavo.Packaging.Hgs.Resource
 {
@@ -157,7 +156,7 @@ namespace Galsavo.Packaging.Hgs.Resource
 		public int IndexOfRef(IResourceRef resourceRef)
 		{
 			if (m_element != null)
-				return m_element.ResourceRefs.IndexOf(((ImpIResourceRef<TRoot>)resourceRef).ResourceRef);
+				return m_element.ResourceRefs.IndexOf(resourceRef.ResourceRef);
 
 			return -1;
 		}

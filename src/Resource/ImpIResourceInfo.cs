@@ -2,7 +2,6 @@ using Galsavo.Packaging.Hgs.Resource.Pdf;
 using Galsavo.Packaging.Hgs.Resource.Picture;
 using Galsavo.Packaging.Hgs.Resource.Csv;
 
-using IText	= Galsavo.Packaging.Hgs.Text;
 
 namespace Galsavo.Packaging.Hgs.Resource
 {

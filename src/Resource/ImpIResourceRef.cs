@@ -1,6 +1,5 @@
 using System;
 
-using IText	= Galsavo.Packaging.Hgs.Text;
 
 namespace Galsavo.Packaging.Hgs.Resource
 {

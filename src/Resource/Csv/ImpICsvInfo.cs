@@ -86,7 +86,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
             {
                 throw new ArgumentException("指定した参照名を持つCSVは存在しません。\nName : " + refName, "refName");
             }
-            ICsv csv = new ImpICsv(m_packEntry, m_packagePart, m_rootElement, m_rootElement.CsvInfo.Csv);
+            ImpICsv csv = new ImpICsv(m_packEntry, m_packagePart, m_rootElement, m_rootElement.CsvInfo.Csv);
             // Only the embedded part and relationship are deleted. The Csv element stays in
             // CsvInfo with its Name.
             csv.DeleteAllBinData();

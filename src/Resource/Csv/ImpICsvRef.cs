@@ -13,6 +13,11 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
         public XmlCsvRef CsvRef { get { return m_element; } }
 
         /// <summary>
+        /// IndexOfRef用の参照要素を取得します。
+        /// </summary>
+        public XmlResouceRefBase ResourceRef { get { return m_element; } }
+
+        /// <summary>
         /// インスタンスの初期化を行います。
         /// </summary>
         /// <param name="packEntry">パッケージドキュメント</param>

@@ -20,6 +20,17 @@ namespace Galsavo.Packaging.Hgs.Resource.Pdf
             }
         }
 
+        /// <summary>
+        /// IndexOfRef用の参照要素を取得します。
+        /// </summary>
+        public XmlResouceRefBase ResourceRef
+        {
+            get
+            {
+                return this.m_element;
+            }
+        }
+
         #endregion
 
         #region 構築
