@@ -206,6 +206,11 @@ namespace Galsavo.Packaging.Hgs.Document
 
 			RelationshipType relType = RelationshipType.PreprintInfo;
 
+			// An existing part not fetched yet is loaded first, so that its child parts are found.
+			PackageRelationship[] relations = null;
+			if (m_cashPreprintInfo == null && CheckRelationshipPart(relType, out relations))
+				GetPreprintInfo();
+
 			// Recreating removes the old part, its relationship and its child parts first. Without
 			// this, CreatePart would fail on the fixed part name that already exists.
 			if (m_cashPreprintInfo != null)
@@ -243,6 +248,11 @@ namespace Galsavo.Packaging.Hgs.Document
 
 			RelationshipType relType = RelationshipType.ManuscriptLayout;
 
+			// An existing part not fetched yet is loaded first, so that its child parts are found.
+			PackageRelationship[] relations = null;
+			if (m_cashManuscriptLayout == null && CheckRelationshipPart(relType, out relations))
+				GetManuscriptLayout();
+
 			if (m_cashManuscriptLayout != null)
 			{
 				DeletePartAndRelationship(relType);
@@ -272,6 +282,11 @@ namespace Galsavo.Packaging.Hgs.Document
 			ValidateInstanse();
 
 			RelationshipType relType = RelationshipType.ResourceInfo;
+
+			// An existing part not fetched yet is loaded first, so that its child parts are found.
+			PackageRelationship[] relations = null;
+			if (m_cashResourceInfo == null && CheckRelationshipPart(relType, out relations))
+				GetPdfInfo();
 
 			if (m_cashResourceInfo != null)
 			{

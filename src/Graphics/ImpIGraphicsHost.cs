@@ -118,13 +118,14 @@ namespace Galsavo.Packaging.Hgs.Graphics
 
                 if (getGraphicsObj != null)
                 {
-                    // The cloned element is appended at the end. Its Id is kept as cloned, so a
+                    // The copy is made by the drawing's own Clone, which for image blocks also copies
+                    // the resources. It is appended at the end. Its Id is kept as cloned, so a
                     // lookup by id may match the original first.
-                    XmlDrawingBase obj2 = (XmlDrawingBase)getGraphicsObj.XmlDrawingBase.Clone();
-                    m_element.Add(obj2);
+                    ImpIDrawingBase<TRoot> obj2 = getGraphicsObj.Clone();
+                    m_element.Add(obj2.XmlDrawingBase);
 
                     Modified();
-                    return GetGraphicsObj(obj2);
+                    return GetGraphicsObj(obj2.XmlDrawingBase);
                 }
                 throw new System.ArgumentException("指定したオブジェクトは存在しません。", "obj");
             }

@@ -130,9 +130,8 @@ namespace Galsavo.Packaging.Hgs.Graphics
         /// <returns></returns>
         private IPdfInfo GetPdfInfo()
         {
-            // A new resource info wrapper is built on every call; nothing is cached between calls.
-            IResourceInfo info = new ImpIResourceInfo(m_packEntry, m_packagePart);
-            return info.GetPdfInfo();
+            // The document's resource info is used, as ImpIPdfRef.Ref does.
+            return m_packEntry.GetDocument().GetPdfInfo();
         }
     }
 }

@@ -129,9 +129,8 @@ namespace Galsavo.Packaging.Hgs.Graphics
         /// <returns></returns>
         private IPicInfo GetPictureInfo()
         {
-            // A new resource info wrapper is built on every call; nothing is cached between calls.
-            IResourceInfo info = new ImpIResourceInfo(m_packEntry, m_packagePart);
-            return info.GetPicInfo();
+            // The document's resource info is used, as ImpIPicRef.Ref does.
+            return m_packEntry.GetDocument().GetPicInfo();
         }
     }
 }

@@ -30,7 +30,7 @@ namespace Galsavo.Packaging.Hgs.Graphics
         {
             if (m_element != null)
             {
-                return new ImpISolidBrush<TRoot>(m_packEntry, m_packagePart, m_rootElement, (XmlSolidBrush)m_element);
+                return new ImpISolidBrush<TRoot>(m_packEntry, m_packagePart, m_rootElement, (XmlSolidBrush)m_element.Clone());
             }
             else
             {

@@ -49,7 +49,7 @@ namespace Galsavo.Packaging.Hgs.ManuscriptLayout
         {
             // Both are created by default, so OnClone can read PaperSize fields and clone Graphics
             // without null checks.
-            PaperSize = new Document.PaperSize();
+            PaperSize = Document.PaperSize.Default;
             Graphics = new Graphics.XmlGraphicsHost();
         }
 

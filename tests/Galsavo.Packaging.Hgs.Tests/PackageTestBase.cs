@@ -33,13 +33,20 @@ namespace Galsavo.Packaging.Hgs.Tests
         }
 
         /// <summary>Saves the package and opens the file with a new GalsavoPackage.</summary>
-        protected IDocument Reopen(GalsavoPackage package)
+        protected GalsavoPackage Reopen(GalsavoPackage package)
         {
             string path = PathOf(Guid.NewGuid().ToString("N") + ".hgs");
             package.Save(path);
             GalsavoPackage reopened = new GalsavoPackage();
             reopened.Load(path);
-            return reopened.GetDocument();
+            return reopened;
+        }
+
+        /// <summary>A new package with its document.</summary>
+        protected static IDocument NewDocument(out GalsavoPackage package)
+        {
+            package = new GalsavoPackage();
+            return package.CreateDocument(AppType.PostCardMakerApp);
         }
     }
 }

@@ -119,7 +119,7 @@ namespace Galsavo.Packaging.Hgs.Tests
             IManuscript manuscript = document.CreateManuscriptLayout().CreateManuscript(ManuscriptLayoutType.Address);
             manuscript.PaperSize = new PaperSize { Size = 0 };
 
-            IDocument read = Reopen(package);
+            IDocument read = Reopen(package).GetDocument();
 
             Assert.Equal("kept", read.GetCoreProperties().Title);
             string log = File.ReadAllText(".\\hgs_serialize_err.txt", Encoding.GetEncoding("Shift_JIS"));

@@ -61,6 +61,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
         {
             XmlCsv xmlCsv = new XmlCsv();
             xmlCsv.Name = CreateName();
+            xmlCsv.Encode = EncodeType.ANSI;
             // Any existing Csv element is replaced. Its package part is not deleted here, but
             // SetCsvData then only clears the new element's empty Source.
             m_rootElement.CsvInfo.Csv = xmlCsv;
