@@ -145,6 +145,8 @@ namespace Galsavo.Packaging.Hgs
                 return;
             }
 
+            FileStream inputStream = new FileStream(inputPath, FileMode.Open, FileAccess.Read);
+
             //古いサムネイルを削除
             string relType = PackageHelper.GetRelationshipTypeString(RelationshipType.PackThumbnail);
             foreach (PackageRelationship old in m_package.GetRelationshipsByType(relType).ToList())
@@ -161,7 +163,7 @@ namespace Galsavo.Packaging.Hgs
             Uri targetUri = new Uri(PackageHelper.GetPartDir(RelationshipType.PackThumbnail) + Guid.NewGuid().ToString() + extension, UriKind.Relative);
             PackagePart part = m_package.CreatePart(targetUri, PackageHelper.GetContentTypeStringFromExt(extension));
 
-            using (FileStream inputStream = new FileStream(inputPath, FileMode.Open, FileAccess.Read))
+            using (inputStream)
             {
                 using (Stream outputStream = part.GetStream(FileMode.Create, FileAccess.Write))
                 {

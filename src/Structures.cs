@@ -197,8 +197,7 @@ namespace Galsavo.Packaging.Hgs
     internal class PackageHelper
     {
         /// <summary>
-        /// Folder prefix for a relationship type; PreprintInfo and ManuscriptLayout are not listed
-        /// and fall to "/", unlike in GetPartUri.
+        /// Folder prefix for a relationship type, the same folder that GetPartUri puts its parts in.
         /// </summary>
         public static string GetPartDir(RelationshipType type)
         {
@@ -210,6 +209,12 @@ namespace Galsavo.Packaging.Hgs
                     break;
                 case RelationshipType.PackThumbnail:
                     dir = "/resources/";
+                    break;
+                case RelationshipType.PreprintInfo:
+                    dir = "/preprintinfo/";
+                    break;
+                case RelationshipType.ManuscriptLayout:
+                    dir = "/manuscriptlayout/";
                     break;
                 case RelationshipType.ResourceInfo:
                     dir = "/resourceinfo/";

@@ -111,22 +111,27 @@ namespace Galsavo.Packaging.Hgs
             // 既存のパートは削除する.
             if (this.m_xmlInstanse != null)
             {
-                using (Stream stream = m_packagePart.GetStream(FileMode.Create, FileAccess.Write))
+                using (MemoryStream buffer = new MemoryStream())
                 {
                     try
                     {
-                        m_serializer.Serialize(stream, ref this.m_xmlInstanse);
+                        m_serializer.Serialize(buffer, ref this.m_xmlInstanse);
 
                     }
                     catch (Exception exp)
                     {
                         // A serialization failure is not rethrown: the message is appended to a
-                        // Shift_JIS text file in the current directory and the part may be left
-                        // truncated.
+                        // Shift_JIS text file in the current directory and the part keeps its
+                        // earlier content.
                         Encoding enc = Encoding.GetEncoding("Shift_JIS");
                         StreamWriter writer = new StreamWriter(".\\hgs_serialize_err.txt", true, enc);
                         writer.WriteLine(exp.Message);
                         writer.Close();
+                        return;
+                    }
+                    using (Stream stream = m_packagePart.GetStream(FileMode.Create, FileAccess.Write))
+                    {
+                        buffer.WriteTo(stream);
                     }
                     return;
                 }

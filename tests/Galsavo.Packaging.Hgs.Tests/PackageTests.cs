@@ -124,6 +124,7 @@ namespace Galsavo.Packaging.Hgs.Tests
             Assert.Equal("kept", read.GetCoreProperties().Title);
             string log = File.ReadAllText(".\\hgs_serialize_err.txt", Encoding.GetEncoding("Shift_JIS"));
             Assert.Contains("XmlManuscriptLayoutのシリアライズ失敗", log);
+            Assert.Equal(0, read.GetManuscriptLayout().ManuscriptCount);
         }
 
         [Fact]

@@ -55,6 +55,7 @@ namespace Galsavo.Packaging.Hgs.Tests
             pdf.PageCount = 2;
             IPdf copy = info.CopyPdf(pdf.Name);
             pdf.SetPdfData(WriteFile("b.pdf", 3));
+            Assert.Throws<FileNotFoundException>(() => pdf.SetPdfData(PathOf("missing.pdf")));
             pdf.SetThumbnail(WriteFile("b.png", 4));
             info.DeletePdf(info.CreatePdf(WriteFile("c.pdf", 5), null).Name);
 
@@ -84,6 +85,7 @@ namespace Galsavo.Packaging.Hgs.Tests
             pic.Extension = ".png";
             IPic copy = info.CopyPic(pic.Name);
             pic.SetPicData(WriteFile("b.jpg", 3));
+            Assert.Throws<FileNotFoundException>(() => pic.SetPicData(PathOf("missing.jpg")));
             pic.SetThumbnail(WriteFile("u.png", 4));
             info.DeletePic(info.CreatePic(WriteFile("c.png", 5), null).Name);
 
@@ -111,6 +113,7 @@ namespace Galsavo.Packaging.Hgs.Tests
             ICsv csv = info.CreateCsv(WriteFile("a.csv", 1));
             csv.Title = "住所録";
             csv.SetCsvData(WriteFile("b.csv", 2));
+            Assert.Throws<FileNotFoundException>(() => csv.SetCsvData(PathOf("missing.csv")));
             layout.GetCsvReference().Ref = csv;
 
             IDocument read = Reopen(package).GetDocument();

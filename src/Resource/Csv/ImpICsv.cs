@@ -78,6 +78,9 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
         {
             if (m_packagePart != null && m_element != null)
             {
+                // The input is opened first, so a path that cannot be read keeps the current CSV.
+                System.IO.FileStream fs = new System.IO.FileStream(inputPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
+
                 // The previous CSV part and its relationship must be removed first. Otherwise each
                 // call would leave an orphan part in the package.
                 DeleteCsv();
@@ -92,7 +95,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
                 System.IO.Packaging.PackagePart csvPart = m_packagePart.Package.CreatePart(csvUri, PackageHelper.GetContentTypeString(ContentType.Csv));
 
                 // Partにデータを書き込み
-                using (System.IO.FileStream fs = new System.IO.FileStream(inputPath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite))
+                using (fs)
                 {
                     // The part is written before the relationship is added. If reading inputPath
                     // throws, the part exists but nothing references it yet.

@@ -28,13 +28,11 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
         /// <returns>CSVインスタンス。</returns>
         public ICsv GetCsv(string refName)
         {
-            if (refName == null)
+            if (refName == null || refName.Length == 0)
             {
-                // Only null is rejected here. An empty string falls through to the name
-                // comparison.
                 throw new ArgumentException("CSV参照名はnullや空文字以外を指定する必要があります。", "refName");
             }
-            else if( m_rootElement.CsvInfo.Csv.Name.Equals(refName) == false)
+            else if( m_rootElement.CsvInfo.Csv == null || m_rootElement.CsvInfo.Csv.Name.Equals(refName) == false)
             {
                 throw new ArgumentException("指定した参照名を持つCSVは存在しません。\nName : " + refName, "refName");
             }
@@ -62,12 +60,12 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
             XmlCsv xmlCsv = new XmlCsv();
             xmlCsv.Name = CreateName();
             xmlCsv.Encode = EncodeType.ANSI;
-            // Any existing Csv element is replaced. Its package part is not deleted here, but
-            // SetCsvData then only clears the new element's empty Source.
-            m_rootElement.CsvInfo.Csv = xmlCsv;
-
             ImpICsv csv = new ImpICsv(m_packEntry, m_packagePart, m_rootElement, xmlCsv);
             csv.SetCsvData(csvPath);
+
+            // Any existing Csv element is replaced once the data is stored. Its package part is
+            // not deleted here, since SetCsvData only cleared the new element's empty Source.
+            m_rootElement.CsvInfo.Csv = xmlCsv;
 
             Modified();
             return csv;
@@ -83,7 +81,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
             {
                 throw new ArgumentException("CSV参照名はnullや空文字以外を指定する必要があります。", "refName");
             }
-            else if( m_rootElement.CsvInfo.Csv.Name.Equals(refName) == false)
+            else if( m_rootElement.CsvInfo.Csv == null || m_rootElement.CsvInfo.Csv.Name.Equals(refName) == false)
             {
                 throw new ArgumentException("指定した参照名を持つCSVは存在しません。\nName : " + refName, "refName");
             }

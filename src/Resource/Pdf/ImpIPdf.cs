@@ -224,6 +224,8 @@ namespace Galsavo.Packaging.Hgs.Resource.Pdf
             {
                 return;
             }
+            FileStream inputStream = new FileStream(inputPath, FileMode.Open, FileAccess.Read);
+
             //古いサムネイルを削除
             this.DeleteThumbnail();
 
@@ -233,7 +235,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Pdf
 
             PackagePart part = this.m_packagePart.Package.CreatePart(targetUri, PackageHelper.GetContentTypeStringFromExt(extension));
 
-            using (FileStream inputStream = new FileStream(inputPath, FileMode.Open, FileAccess.Read))
+            using (inputStream)
             {
                 using (Stream outputStream = part.GetStream(FileMode.Create, FileAccess.Write))
                 {
@@ -307,12 +309,13 @@ namespace Galsavo.Packaging.Hgs.Resource.Pdf
         /// <param name="inputPath"></param>
         public void SetPdfData(string inputPath)
         {
-            // inputPath is not checked, so a missing file throws only after the old PDF has been
-            // deleted.
             if (this.m_packagePart == null || this.m_element == null)
             {
                 return;
             }
+            // The input is opened before the old PDF is deleted, so a missing file keeps it.
+            FileStream inputStream = new FileStream(inputPath, FileMode.Open, FileAccess.Read);
+
             //古いPDFを削除
             this.DeletePdf();
 
@@ -323,7 +326,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Pdf
 
             PackagePart part = this.m_packagePart.Package.CreatePart(targetUri, PackageHelper.GetContentTypeString(ContentType.Pdf));
 
-            using (FileStream inputStream = new FileStream(inputPath, FileMode.Open, FileAccess.Read))
+            using (inputStream)
             {
                 using (Stream outputStream = part.GetStream(FileMode.Create, FileAccess.Write))
                 {

@@ -72,12 +72,10 @@ namespace Galsavo.Packaging.Hgs.Resource.Pdf
         {
             XmlPdf newPdf = new XmlPdf();
             newPdf.Name = this.CreateName();
-            // The entry is added before the data is stored, so a failure in SetPdfData leaves an
-            // entry with no Source.
-            this.m_rootElement.PdfInfo.PdfList.Add(newPdf);
-
             ImpIPdf ret = new ImpIPdf(this.m_packEntry, this.m_packagePart, this.m_rootElement, newPdf);
             ret.SetPdfData(pdfPath);
+            // The entry is added after the data is stored, so a failure in SetPdfData adds none.
+            this.m_rootElement.PdfInfo.PdfList.Add(newPdf);
             ret.SetThumbnail(thumbPath);
             this.Modified();
             return ret;

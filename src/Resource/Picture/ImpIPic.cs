@@ -224,6 +224,8 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
             {
                 return;
             }
+            FileStream inputStream = new FileStream(inputPath, FileMode.Open, FileAccess.Read);
+
             //古いサムネイルを削除
             this.DeleteThumbnail();
 
@@ -234,7 +236,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
 
             PackagePart part = this.m_packagePart.Package.CreatePart(targetUri, PackageHelper.GetContentTypeStringFromExt(extension));
 
-            using (FileStream inputStream = new FileStream(inputPath, FileMode.Open, FileAccess.Read))
+            using (inputStream)
             {
                 using (Stream outputStream = part.GetStream(FileMode.Create, FileAccess.Write))
                 {
@@ -309,12 +311,13 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
         /// <param name="inputPath"></param>
         public void SetPicData(string inputPath)
         {
-            // inputPath is not checked before DeletePic runs, so a bad path fails in the
-            // FileStream after the old picture and its relationship are already gone.
             if (this.m_packagePart == null || this.m_element == null)
             {
                 return;
             }
+            // The input is opened before DeletePic runs, so a bad path keeps the old picture.
+            FileStream inputStream = new FileStream(inputPath, FileMode.Open, FileAccess.Read);
+
             //古い画像を削除
             this.DeletePic();
 
@@ -326,7 +329,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
             // not updated here.
             PackagePart part = this.m_packagePart.Package.CreatePart(targetUri, PackageHelper.GetContentTypeStringFromExt(extension));
 
-            using (FileStream inputStream = new FileStream(inputPath, FileMode.Open, FileAccess.Read))
+            using (inputStream)
             {
                 using (Stream outputStream = part.GetStream(FileMode.Create, FileAccess.Write))
                 {

@@ -87,11 +87,11 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
         {
             XmlPic newPic = new XmlPic();
             newPic.Name = this.CreateName();
-            // The entry is added to the list before the files are stored. If SetPicData throws,
-            // the list keeps an entry with no Source.
-            this.m_rootElement.PicInfo.PicList.Add(newPic);
             ImpIPic ret = new ImpIPic(this.m_packEntry, this.m_packagePart, this.m_rootElement, newPic);
             ret.SetPicData(picturePath);
+            // The entry is added to the list after the picture is stored. If SetPicData throws,
+            // the list is left as it was.
+            this.m_rootElement.PicInfo.PicList.Add(newPic);
             // A null or missing thumbnail path is skipped, so a picture can exist without a
             // thumbnail.
             ret.SetThumbnail(thumbPath);
