@@ -156,7 +156,7 @@ namespace Galsavo.Packaging.Hgs
                 relaIds.Add(rel.Id);
                 // A relationship can point at a part that is already gone; the existence check
                 // keeps DeletePart from being called for it.
-                if (((ZipPackage)this.m_packagePart.Package).PartExists(rel.TargetUri))
+                if (this.m_packagePart.Package.PartExists(rel.TargetUri))
                 {
                     this.m_packagePart.Package.DeletePart(rel.TargetUri);
                 }
@@ -233,7 +233,7 @@ namespace Galsavo.Packaging.Hgs
             foreach (PackageRelationship rel in packRelColl)
             {
                 relaIds.Add(rel.Id);
-                if (((ZipPackage)this.m_packagePart.Package).PartExists(rel.TargetUri))
+                if (this.m_packagePart.Package.PartExists(rel.TargetUri))
                 {
                     this.m_packagePart.Package.DeletePart(rel.TargetUri);
                 }

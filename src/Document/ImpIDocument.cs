@@ -78,7 +78,7 @@ namespace Galsavo.Packaging.Hgs.Document
 
 			// The part is parsed only on the first call; later calls return the cached wrapper, so
 			// edits made through it persist until Commit.
-			if (m_cashPreprintInfo == null && ((ZipPackage)m_packagePart.Package).PartExists(relations[0].TargetUri))
+			if (m_cashPreprintInfo == null && m_packagePart.Package.PartExists(relations[0].TargetUri))
 			{
 				m_cashPreprintInfo = new ImpIPreprintInfo(m_packEntry, m_packagePart.Package.GetPart(relations[0].TargetUri));
 				m_cashPreprintInfo.ParseXML();
@@ -105,7 +105,7 @@ namespace Galsavo.Packaging.Hgs.Document
 
 			ValidateNull(CheckRelationshipPart(RelationshipType.ManuscriptLayout, out relations), "ManuscriptLayout");
 
-			if (m_cashManuscriptLayout == null && ((ZipPackage)m_packagePart.Package).PartExists(relations[0].TargetUri))
+			if (m_cashManuscriptLayout == null && m_packagePart.Package.PartExists(relations[0].TargetUri))
 			{
 				m_cashManuscriptLayout = new ImpIManuscriptLayout(m_packEntry, m_packagePart.Package.GetPart(relations[0].TargetUri));
 				m_cashManuscriptLayout.ParseXML();
@@ -132,7 +132,7 @@ namespace Galsavo.Packaging.Hgs.Document
 			// getters share a single cache.
 			ValidateNull(CheckRelationshipPart(RelationshipType.ResourceInfo, out relations), "ResourceInfo");
 
-			if (m_cashResourceInfo == null && ((ZipPackage)m_packagePart.Package).PartExists(relations[0].TargetUri))
+			if (m_cashResourceInfo == null && m_packagePart.Package.PartExists(relations[0].TargetUri))
 			{
 				m_cashResourceInfo = new ImpIResourceInfo(m_packEntry, m_packagePart.Package.GetPart(relations[0].TargetUri));
 				m_cashResourceInfo.ParseXML();
@@ -157,7 +157,7 @@ namespace Galsavo.Packaging.Hgs.Document
 
 			ValidateNull(CheckRelationshipPart(RelationshipType.ResourceInfo, out relations), "ResourceInfo");
 
-			if (m_cashResourceInfo == null && ((ZipPackage)m_packagePart.Package).PartExists(relations[0].TargetUri))
+			if (m_cashResourceInfo == null && m_packagePart.Package.PartExists(relations[0].TargetUri))
 			{
 				m_cashResourceInfo = new ImpIResourceInfo(m_packEntry, m_packagePart.Package.GetPart(relations[0].TargetUri));
 				m_cashResourceInfo.ParseXML();
@@ -182,7 +182,7 @@ namespace Galsavo.Packaging.Hgs.Document
 
 			ValidateNull(CheckRelationshipPart(RelationshipType.ResourceInfo, out relations), "ResourceInfo");
 
-			if (m_cashResourceInfo == null && ((ZipPackage)m_packagePart.Package).PartExists(relations[0].TargetUri))
+			if (m_cashResourceInfo == null && m_packagePart.Package.PartExists(relations[0].TargetUri))
 			{
 				m_cashResourceInfo = new ImpIResourceInfo(m_packEntry, m_packagePart.Package.GetPart(relations[0].TargetUri));
 				m_cashResourceInfo.ParseXML();

@@ -52,7 +52,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
                     }
                     // A dangling relationship whose target part was already removed is skipped
                     // quietly, and no output file is written.
-                    if (relationshipCsv != null && ((System.IO.Packaging.ZipPackage)m_packagePart.Package).PartExists(relationshipCsv.TargetUri))
+                    if (relationshipCsv != null && m_packagePart.Package.PartExists(relationshipCsv.TargetUri))
                     {
                         System.IO.Packaging.PackagePart csvPart = m_packagePart.Package.GetPart(relationshipCsv.TargetUri);
 
@@ -215,7 +215,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
                 {
                     // The relationship is removed even when its target part is already missing, so
                     // stale references are cleaned up too.
-                    if (((System.IO.Packaging.ZipPackage)m_packagePart.Package).PartExists(relationshipCsv.TargetUri))
+                    if (m_packagePart.Package.PartExists(relationshipCsv.TargetUri))
                     {
                         m_packagePart.Package.DeletePart(relationshipCsv.TargetUri);
                     }
