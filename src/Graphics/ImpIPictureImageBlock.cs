@@ -40,8 +40,7 @@ namespace Galsavo.Packaging.Hgs.Graphics
                 {
                     // CopyPic yields a new resource, and its Name replaces the reference in the
                     // copy.
-                    IPic cloned_ref = info.CopyPic(resourceRef.Ref);
-                    resourceRef.Ref = cloned_ref.Name;
+                    resourceRef.Ref = info.CopyPic(resourceRef.Ref).Name;
                 }
                 // The new wrapper shares the package, part and root element with this one; only
                 // the XML element is new.

@@ -14,8 +14,7 @@ namespace Galsavo.Packaging.Hgs.Graphics
         protected override object OnClone(object obj)
         {
             // Adds no fields of its own and only passes the object on to the image block level.
-            XmlPdfImageBlock cloned = obj as XmlPdfImageBlock;
-            return base.OnClone(cloned);
+            return base.OnClone(obj);
         }
         #endregion
     }

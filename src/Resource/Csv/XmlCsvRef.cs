@@ -15,11 +15,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
         /// <returns>コピー結果</returns>
         protected override object OnClone(object obj)
         {
-            // The cast result is passed on to the base, so a non-XmlCsvRef argument reaches the
-            // base as null.
-            var album = obj as XmlCsvRef;
-
-            return base.OnClone(album);
+            return base.OnClone(obj);
         }
     }
 };

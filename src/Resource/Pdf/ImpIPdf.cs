@@ -215,8 +215,6 @@ namespace Galsavo.Packaging.Hgs.Resource.Pdf
         /// <param name="inputPath"></param>
         public void SetThumbnail(string inputPath)
         {
-            AppDomain currentDomain = AppDomain.CurrentDomain;
-
             // The input is checked before the old thumbnail is deleted, so a bad path keeps the
             // current one.
             if (this.m_packagePart == null || this.m_element == null

@@ -217,8 +217,6 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
         {
             // The input is checked before the old thumbnail is deleted, so a null or missing path
             // keeps the current thumbnail.
-            AppDomain currentDomain = AppDomain.CurrentDomain;
-
             if (this.m_packagePart == null || this.m_element == null
                 || inputPath == null || !File.Exists(inputPath))
             {
@@ -369,7 +367,6 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
         private void DeleteThumbnail()
         {
 
-            string extension = Path.GetExtension(this.m_element.ThumbnailSource);
             PackageRelationshipCollection collection = this.m_packagePart.GetRelationshipsByType(
                                             PackageHelper.GetRelationshipTypeString(RelationshipType.Picturethumb));
             PackageRelationship target = null;
@@ -414,7 +411,6 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
         private void DeletePic()
         {
 
-            string extension = Path.GetExtension(this.m_element.Source);
             PackageRelationshipCollection collection = this.m_packagePart.GetRelationshipsByType(
                                             PackageHelper.GetRelationshipTypeString(RelationshipType.Picture));
             PackageRelationship target = null;

@@ -18,8 +18,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
         {
             // A picture reference adds no fields of its own, so cloning is left entirely to the
             // base class.
-            XmlPicRef self = obj as XmlPicRef;
-            return base.OnClone(self);
+            return base.OnClone(obj);
         }
 
         #endregion
