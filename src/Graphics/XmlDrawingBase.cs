@@ -32,14 +32,15 @@ namespace Galsavo.Packaging.Hgs.Graphics
         /// <returns></returns>
         protected override object OnClone(object obj)
         {
-            (obj as XmlDrawingBase).Id = this.Id;
-            (obj as XmlDrawingBase).RenderTransform = this.RenderTransform;
-            (obj as XmlDrawingBase).Stroke = this.Stroke;
-            (obj as XmlDrawingBase).LineDash = this.LineDash;
-            (obj as XmlDrawingBase).StrokeColor = this.StrokeColor != null ? (XmlBrushBase)this.StrokeColor.Clone() : null;
+            XmlDrawingBase cloned = obj as XmlDrawingBase;
+            cloned.Id = this.Id;
+            cloned.RenderTransform = this.RenderTransform;
+            cloned.Stroke = this.Stroke;
+            cloned.LineDash = this.LineDash;
+            cloned.StrokeColor = this.StrokeColor != null ? (XmlBrushBase)this.StrokeColor.Clone() : null;
             // End of the drawing clone chain; the object filled by all subclass levels is returned
             // here.
-            return obj as XmlDrawingBase;
+            return cloned;
         }
         #endregion
 

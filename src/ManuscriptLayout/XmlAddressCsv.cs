@@ -40,7 +40,7 @@ namespace Galsavo.Packaging.Hgs.ManuscriptLayout
         protected override object OnClone(object obj)
         {
             (obj as XmlAddressCsv).CsvRef = (XmlCsvRef)CsvRef.Clone();
-            return obj as XmlAddressCsv;
+            return obj;
         }
     }
 }

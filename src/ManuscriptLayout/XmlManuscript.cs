@@ -60,12 +60,10 @@ namespace Galsavo.Packaging.Hgs.ManuscriptLayout
         /// <returns>コピー結果</returns>
         protected override object OnClone(object obj)
         {
-            // 原稿レイアウタイプのコピー
-            (obj as XmlManuscript).ManuscriptLayoutType = this.ManuscriptLayoutType;
-
-            // The layout type was already set through the first cast. The same object is reused
-            // from here on.
             var manuscript = obj as XmlManuscript;
+
+            // 原稿レイアウタイプのコピー
+            manuscript.ManuscriptLayoutType = this.ManuscriptLayoutType;
 
             // 原稿サイズのコピー
             manuscript.PaperSize = new Document.PaperSize()

@@ -41,7 +41,7 @@ namespace Galsavo.Packaging.Hgs.Preprint
 
             // Only Reference is deep-copied here. ManuscriptLayoutType is assumed to be copied by
             // the base clone.
-            return obj as XmlPreprint;
+            return obj;
         }
     }
 }

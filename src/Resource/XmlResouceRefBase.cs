@@ -24,7 +24,7 @@ namespace Galsavo.Packaging.Hgs.Resource
 			(obj as XmlResouceRefBase).Ref = Ref;
 
 			// Only Ref is copied here; subclasses are expected to copy their own fields.
-			return obj as XmlResouceRefBase;
+			return obj;
 		}
 
 

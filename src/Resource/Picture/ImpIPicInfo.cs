@@ -75,7 +75,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
                 throw new ArgumentException("指定したインデックスは画像参照ではありません。\nIndex : " + index.ToString(), "index");
             }
 
-            return new ImpIPic(this.m_packEntry, this.m_packagePart, this.m_rootElement, this.m_rootElement.PicInfo.PicList[index]);
+            return new ImpIPic(this.m_packEntry, this.m_packagePart, this.m_rootElement, item);
 
         }
 
@@ -143,7 +143,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
 
                 if (item.Name.Equals(refName))
                 {
-                    ImpIPic impIPic = new ImpIPic(m_packEntry, this.m_packagePart, this.m_rootElement, (XmlPic)item);
+                    ImpIPic impIPic = new ImpIPic(m_packEntry, this.m_packagePart, this.m_rootElement, item);
                     impIPic.DeleteAllBinData();
                     // Removing the item inside the foreach is only safe because the method returns
                     // right away, before the enumerator advances again.
