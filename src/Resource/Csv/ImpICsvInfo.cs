@@ -77,7 +77,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Csv
         /// <param name="refName">CSV参照名</param>
         public void DeleteCsv(string refName)
         {
-            if (refName == null || refName != null && 0 == refName.Length)
+            if (refName == null || refName.Length == 0)
             {
                 throw new ArgumentException("CSV参照名はnullや空文字以外を指定する必要があります。", "refName");
             }

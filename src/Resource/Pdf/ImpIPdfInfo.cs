@@ -108,7 +108,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Pdf
         /// <returns></returns>
         public void DeletePdf(string refName)
         {
-            if (refName == null || refName != null && refName.Length == 0)
+            if (refName == null || refName.Length == 0)
             {
                 throw new ArgumentException("PDF参照名はnullや空文字以外を指定する必要があります。", "refName");
             }

@@ -129,7 +129,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Picture
         {
 
             // Rejects both null and empty names, unlike GetPic.
-            if (refName == null || refName != null && refName.Length == 0)
+            if (refName == null || refName.Length == 0)
             {
                 throw new ArgumentException("画像参照名はnullや空文字以外を指定する必要があります。", "refName");
             }
