@@ -114,18 +114,18 @@ namespace Galsavo.Packaging.Hgs.Graphics
         {
             if (m_element != null)
             {
-                ImpIDrawingBase<TRoot> getGraphicsObj = obj as ImpIDrawingBase<TRoot>;
+                ImpIDrawingBase<TRoot> source = obj as ImpIDrawingBase<TRoot>;
 
-                if (getGraphicsObj != null)
+                if (source != null)
                 {
                     // The copy is made by the drawing's own Clone, which for image blocks also copies
                     // the resources. It is appended at the end. Its Id is kept as cloned, so a
                     // lookup by id may match the original first.
-                    ImpIDrawingBase<TRoot> obj2 = getGraphicsObj.Clone();
-                    m_element.Add(obj2.XmlDrawingBase);
+                    ImpIDrawingBase<TRoot> copy = source.Clone();
+                    m_element.Add(copy.XmlDrawingBase);
 
                     Modified();
-                    return GetGraphicsObj(obj2.XmlDrawingBase);
+                    return GetGraphicsObj(copy.XmlDrawingBase);
                 }
                 throw new System.ArgumentException("指定したオブジェクトは存在しません。", "obj");
             }
@@ -164,7 +164,7 @@ namespace Galsavo.Packaging.Hgs.Graphics
             // When moving forward, the insertion point must skip past the item itself. Example:
             // with from=0 and to=2, the item is inserted at 3 and then removed at 0, so it ends up
             // at index 2.
-            int flag = (from < to) ? 1 : 0;
+            int insertOffset = (from < to) ? 1 : 0;
 
             if (m_element != null)
             {
@@ -178,7 +178,7 @@ namespace Galsavo.Packaging.Hgs.Graphics
                 }
                 else
                 {
-                    m_element.Insert(to + flag, drawingBase);
+                    m_element.Insert(to + insertOffset, drawingBase);
                 }
 
                 if (from < to)
