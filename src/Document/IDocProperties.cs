@@ -9,10 +9,6 @@ namespace Galsavo.Packaging.Hgs.Document
         InterfaceType(ComInterfaceType.InterfaceIsDual), ComVisible(true)]
     public interface IDocProperties
     {
-        /// <summary>
-        /// The PaperSize type itself is not declared in the file named PaperSize.cs, which holds
-        /// MarginType.
-        /// </summary>
         PaperSize PaperSize { get; set; }
         PrintLayoutType PrintLayoutType { get; set; }
     }

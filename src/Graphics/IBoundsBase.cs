@@ -12,7 +12,7 @@ namespace Galsavo.Packaging.Hgs.Graphics
     public interface IBoundsBase
     {
         /// <summary>
-        /// A WPF Rect, so it holds a position and a size.
+        /// A Rect, so it holds a position and a size.
         /// </summary>
         Rect BoundsRect { get; set; }
         IBrushBase Fill { get; set; }

@@ -46,8 +46,8 @@ namespace Galsavo.Packaging.Hgs.Graphics
         /// </summary>
         uint Identifier { get; set; }
         /// <summary>
-        /// A WPF Matrix, so positions and scaling are given as an affine transform rather than as
-        /// plain offsets.
+        /// A Matrix, so positions and scaling are given as an affine transform rather than as plain
+        /// offsets.
         /// </summary>
         Matrix RenderTransform { get; set; }
         double Stroke { get; set; }

@@ -73,8 +73,6 @@ namespace Galsavo.Packaging.Hgs.ManuscriptLayout
             {
                 if (m_element != null)
                 {
-                    // Stores the given PaperSize instance itself, so later changes to that object
-                    // by the caller are visible here too.
                     m_element.PaperSize = value;
                     Modified();
                 }

@@ -76,8 +76,6 @@ namespace Galsavo.Packaging.Hgs.ManuscriptLayout
             // 図形リストをクローンで取得・設定
             manuscript.Graphics = (Graphics.XmlGraphicsHost)Graphics.Clone();
 
-            // PaperSize is copied field by field, so the clone does not share the PaperSize
-            // instance with the original.
             return manuscript;
         }
     }

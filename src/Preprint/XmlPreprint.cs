@@ -39,8 +39,7 @@ namespace Galsavo.Packaging.Hgs.Preprint
         {
             (obj as XmlPreprint).Reference = (Resource.XmlReference)Reference.Clone();
 
-            // Only Reference is deep-copied here. ManuscriptLayoutType is assumed to be copied by
-            // the base clone.
+            // Only Reference is copied here; ManuscriptLayoutType is not.
             return obj;
         }
     }

@@ -23,7 +23,7 @@ namespace Galsavo.Packaging.Hgs.Resource.Pdf
         string Title { [return: MarshalAs(UnmanagedType.LPWStr)]get; [param: MarshalAs(UnmanagedType.LPWStr)]set; }
 
         /// <summary>
-        /// A stored value that can be set; the code shown does not derive it from the PDF data.
+        /// A stored value that can be set; it is not derived from the PDF data.
         /// </summary>
         int PageCount { get; set; }
     }
