@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Galsavo.Packaging.Hgs.Tests
 {
-    /// <summary>Jobs 6 and 7, and the parts of the document that are created anew.</summary>
+    /// <summary>Document properties, preprint info, and the parts of the document that are created anew.</summary>
     public class DocumentTests : PackageTestBase
     {
         [Fact]

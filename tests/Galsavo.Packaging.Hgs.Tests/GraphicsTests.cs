@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Galsavo.Packaging.Hgs.Tests
 {
-    /// <summary>Jobs 9 to 13: manuscripts and the drawing objects on them.</summary>
+    /// <summary>Manuscripts and the drawing objects on them.</summary>
     public class GraphicsTests : PackageTestBase
     {
         private static readonly GraphicsType[] HostedKinds =

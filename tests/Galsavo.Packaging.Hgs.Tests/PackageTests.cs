@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Galsavo.Packaging.Hgs.Tests
 {
-    /// <summary>Jobs 1 to 5: new document, save, open, package thumbnail, core properties.</summary>
+    /// <summary>New document, save, open, package thumbnail, core properties.</summary>
     public class PackageTests : PackageTestBase
     {
         [Fact]

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace Galsavo.Packaging.Hgs.Tests
 {
-    /// <summary>Jobs 8 and 14 to 16: references, and the PDF, picture and CSV resources.</summary>
+    /// <summary>References, and the PDF, picture and CSV resources.</summary>
     public class ResourceTests : PackageTestBase
     {
         [Fact]
