@@ -43,22 +43,22 @@ namespace Galsavo.Packaging.Hgs
 
         /// <summary>文字列から,座標値に変換する.
         /// </summary>
-        /// <param name="rectString">座標値の文字列表現.</param>
+        /// <param name="pointString">座標値の文字列表現.</param>
         /// <returns>座標値.</returns>
         [ComVisible(false)]
-        public static Point FromString(string rectString)
+        public static Point FromString(string pointString)
         {
             // Needs at least two comma-separated values, e.g. "3.5, 4" gives X=3.5, Y=4;
             // Double.Parse throws on a non-numeric entry.
-            string[] rectStr = rectString.Split(',');
-            if (rectStr.Length < 2)
+            string[] pointStr = pointString.Split(',');
+            if (pointStr.Length < 2)
             {
                 throw new System.ArgumentException();
             }
 
             Point pnt = new Point();
-            pnt.X = Double.Parse(rectStr[0], CultureInfo.InvariantCulture);
-            pnt.Y = Double.Parse(rectStr[1], CultureInfo.InvariantCulture);
+            pnt.X = Double.Parse(pointStr[0], CultureInfo.InvariantCulture);
+            pnt.Y = Double.Parse(pointStr[1], CultureInfo.InvariantCulture);
 
             return pnt;
         }

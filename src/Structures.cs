@@ -159,15 +159,15 @@ namespace Galsavo.Packaging.Hgs
                 throw new System.ArgumentException();
             }
 
-            Matrix rect = new Matrix();
-            rect.A = Double.Parse(transStr[0], CultureInfo.InvariantCulture);
-            rect.B = Double.Parse(transStr[1], CultureInfo.InvariantCulture);
-            rect.C = Double.Parse(transStr[2], CultureInfo.InvariantCulture);
-            rect.D = Double.Parse(transStr[3], CultureInfo.InvariantCulture);
-            rect.E = Double.Parse(transStr[4], CultureInfo.InvariantCulture);
-            rect.F = Double.Parse(transStr[5], CultureInfo.InvariantCulture);
+            Matrix matrix = new Matrix();
+            matrix.A = Double.Parse(transStr[0], CultureInfo.InvariantCulture);
+            matrix.B = Double.Parse(transStr[1], CultureInfo.InvariantCulture);
+            matrix.C = Double.Parse(transStr[2], CultureInfo.InvariantCulture);
+            matrix.D = Double.Parse(transStr[3], CultureInfo.InvariantCulture);
+            matrix.E = Double.Parse(transStr[4], CultureInfo.InvariantCulture);
+            matrix.F = Double.Parse(transStr[5], CultureInfo.InvariantCulture);
 
-            return rect;
+            return matrix;
         }
     }
 
